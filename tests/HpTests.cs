@@ -7,21 +7,19 @@ using Xunit;
 public class HpTests
 {
     [Fact]
-    public void HpIsKeptWithinZeroAndMaxAndSaved()
+    public void HpIsKeptWithinZeroAndMaxShownAndSaved()
     {
-        Engine.Start("test");
-        PlayerPrefs.DeleteAll();
-        GameObject text = new GameObject("Zhujiao_ho_ziti");
-        text.AddComponent<Text>();
-        text.AddComponent<Zhujiao_hopeng>();
-        Zhujiao_hopeng.Zhujiao_zuida_HP = 100;
+        Game.Start("5_zhandojiemian_02");
         Zhujiao_hopeng.zhujiao_HP = 130;
-        Engine.RunFrame();
+        Game.Play("wait 1");
         Assert.Equal(100, Zhujiao_hopeng.zhujiao_HP);
-        Assert.Equal("100/100", text.GetComponent<Text>().text);
+        Assert.Equal("100/100", Game.Get<Text>("Siwang_UI/Zhezhao/Zhujiao_ho_ziti").text);
+        Zhujiao_hopeng.zhujiao_HP = 50;
+        Game.Play("wait 1");
+        Assert.Equal(4.28f / 2, Game.Get<SpriteRenderer>("HP_02").size.y, 3);
         Zhujiao_hopeng.zhujiao_HP = -5;
-        Engine.RunFrame();
+        Game.Play("wait 1");
         Assert.Equal(0, PlayerPrefs.GetFloat("Score_a", -1));
-        Assert.Equal("0/100", text.GetComponent<Text>().text);
+        Assert.Equal("0/100", Game.Get<Text>("Siwang_UI/Zhezhao/Zhujiao_ho_ziti").text);
     }
 }

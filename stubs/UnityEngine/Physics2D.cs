@@ -19,7 +19,8 @@ namespace UnityEngine
 
         internal virtual Vector2 Size => new Vector2(1, 1);
 
-        internal Vector2 Center => new Vector2(transform.position.x + offset.x, transform.position.y + offset.y);
+        // The offset is in the object's own space: a flipped object (localScale.x -1) flips it too.
+        internal Vector2 Center => new Vector2(transform.position.x + offset.x * transform.localScale.x, transform.position.y + offset.y * transform.localScale.y);
 
         internal Vector2 Extents
         {
