@@ -54,9 +54,9 @@ public class QP_TC : MonoBehaviour
             if (Zanting && transform.position.x >= 6.3f) { transform.position = new Vector3(transform.position.x - 0.3f, transform.position.y, transform.position.z); }
             else if (!Zanting && transform.position.x <= 15.5f) { transform.position = new Vector3(transform.position.x + 1, transform.position.y, transform.position.z); }
 
-            PlayerPrefs.DeleteAll();
             if (transform.position.x <= 16 && Choxin)
             {
+                PlayerPrefs.DeleteAll();
                 Choxin = false;
                 SceneManager.LoadScene("5_zhandojiemian_02");
                 Guai_01.guai_HP = 60;
