@@ -39,8 +39,8 @@ public class PlayerSettings : MonoBehaviour
         if (PlayerPrefs.GetString("Name_a") == "false" && Yunxing_yici)
         {
             SceneManager.LoadScene("2_kaishijiemian_01");
-            Yunxing_yici = false;
         }
+        Yunxing_yici = false;
 
 
         if (PlayerPrefs.GetString("Name_b") == "false") { Ann_UI.Caozho_AB = false; }
