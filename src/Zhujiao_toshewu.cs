@@ -37,7 +37,7 @@ public class Zhujiao_toshewu : MonoBehaviour {
 
 	if(gameObject.name == "baoqi_texiao_chixu"||gameObject.name == "baoqi_texiao_chixu(Clone)")
 	{
-		Zhujiao_kz.Shanghai += 7;
+		Zhujiao_01.GetComponent<Zhujiao_kz>().Shanghai_ys += 7;
 		Zhujiao_kz.m_JumpSpeed += 70;
 		Zhujiao_kz.speed = 0.1f;
 	}
@@ -52,7 +52,7 @@ public class Zhujiao_toshewu : MonoBehaviour {
 		if(Zhujiao_kz.baoqi_zhi <= 0)
 		{
 			Zhujiao_kz.speed = 0.07f;
-			Zhujiao_kz.Shanghai-= 7;
+			Zhujiao_01.GetComponent<Zhujiao_kz>().Shanghai_ys -= 7;
 		Zhujiao_kz.m_JumpSpeed -= 70;
 		Destroy(gameObject);
 	}

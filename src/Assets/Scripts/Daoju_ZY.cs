@@ -131,7 +131,7 @@ public class Daoju_ZY : MonoBehaviour
             if (Shuliang_goji >= 1 && Input.GetKeyDown(KeyCode.Alpha3))
             {
                 Shuliang_goji -= 1;
-                Zhujiao_kz.Shanghai += Random.Range(3, 17);
+                GameObject.Find("Zhujiao_yuzhiti").GetComponent<Zhujiao_kz>().Shanghai_ys += Random.Range(3, 17);
             }
         }
         if (gameObject.name == "goji_Shul_UI")
@@ -340,6 +340,18 @@ public class Daoju_ZY : MonoBehaviour
             m_Rigidbody2D.AddForce(new Vector2(0, 400));
             gameObject.layer = LayerMask.NameToLayer("wuti");
             Shuliang_goji += 1;
+        }
+        //技能道具
+        if (collider.gameObject.name == "Zhujiao_yuzhiti" && gameObject.name.StartsWith("JN_daoju_"))
+        {
+            switch (gameObject.name)
+            {
+                case "JN_daoju_H(Clone)": Zhujiao_kz.JN_H = true; PlayerPrefs.SetString("Name_1", "true"); break;
+                case "JN_daoju_U(Clone)": Zhujiao_kz.JN_U = true; PlayerPrefs.SetString("Name_2", "true"); break;
+                case "JN_daoju_I(Clone)": Zhujiao_kz.JN_I = true; PlayerPrefs.SetString("Name_3", "true"); break;
+                case "JN_daoju_O(Clone)": Zhujiao_kz.JN_O = true; PlayerPrefs.SetString("Name_4", "true"); break;
+            }
+            Destroy(gameObject);
         }
     }
 }
