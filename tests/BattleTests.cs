@@ -154,6 +154,33 @@ public class BattleTests
     }
 
     [Fact]
+    public void ThirdAndFourthMonstersHitTheHeroBesideThem()
+    {
+        Battle(-8);
+        Guai_01.guai_HP = 0;
+        WaitFor(() => Game.Find("Guai_02(Clone)"));
+        Guai_02.guai02_HP = 0;
+        WaitFor(() => Game.Find("Guai_03(Clone)"));
+        Game.Play("wait 1");
+        Zhujiao_hopeng.zhujiao_HP = 100;
+        Hero.position = new Vector3(Game.Find("Guai_03(Clone)").transform.position.x + 1, Hero.position.y, 0);
+        Guai_03.Dozuo_guanlqi = 2;
+        WaitFor(() => Zhujiao_hopeng.zhujiao_HP < 100);
+        Assert.Equal(87, Zhujiao_hopeng.zhujiao_HP);
+
+        Guai_03.guai03_HP = 0;
+        Guai_03.Dozuo_guanlqi = 0;
+        WaitFor(() => Game.Find("Guai_04(Clone)"));
+        Game.Play("wait 1");
+        Zhujiao_hopeng.zhujiao_HP = 100;
+        Transform goblin = Game.Find("Guai_04(Clone)").transform;
+        Hero.position = new Vector3(goblin.position.x - goblin.localScale.x, Hero.position.y, 0);
+        Guai_04.Dozuo04_guanlqi = 2;
+        WaitFor(() => Zhujiao_hopeng.zhujiao_HP < 100);
+        Assert.Contains(100 - Zhujiao_hopeng.zhujiao_HP, new[] { 6f, 7f }); // its blade, or a club it threw
+    }
+
+    [Fact]
     public void KillingEachMonsterRaisesTheLevelUntilTheSignsOfLevelFive()
     {
         Battle(-8);

@@ -63,8 +63,6 @@ namespace UnityEngine
 
         public Transform transform => (Transform)m_Components[0];
 
-        public GameObject gameObject => this;
-
         public static GameObject Find(string name)
         {
             if (name == null) throw new ArgumentNullException(nameof(name));
@@ -150,7 +148,6 @@ namespace UnityEngine
 
     public class Behaviour : Component
     {
-        public bool enabled = true;
     }
 
     public class MonoBehaviour : Behaviour

@@ -10,7 +10,6 @@ namespace UnityEngine
     {
         Simple = 0,
         Sliced = 1,
-        Tiled = 2,
     }
 
     public class SpriteRenderer : Component
