@@ -50,6 +50,7 @@ public class Guanka_ui : MonoBehaviour
         }
 
         PlayerPrefs.SetInt("Age_2", Shuzi_zhi);
+        if (Chuangjian_kg == 1 && Shuzi_zhi > 1) { Chuangjian_kg = Shuzi_zhi + 1; }//读档的关卡，其怪物已由PlayerSettings创建
 
         switch (Shuzi_zhi)
         {

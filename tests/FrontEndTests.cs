@@ -53,6 +53,9 @@ public class FrontEndTests
         Assert.Equal((2, 9, 3, 4, 5), (Siwang_UI.ZJ_siwang, Jinbi_UI_text.Shuzhi_int, Daoju_ZY.Shuliang, Daoju_ZY.Shuliang_lan, Daoju_ZY.Shuliang_goji));
         Assert.Equal("55/100", Game.Get<Text>("Zhujiao_ho_ziti").text);
         Assert.Equal("44/100", Game.Get<Text>("Zhujiao_lan_ziti").text);
+        Guai_02.guai02_HP = 0;
+        Game.Play("wait 120");
+        Assert.True(Game.Find("Guai_03(Clone)"));
     }
 
     [Fact]
