@@ -109,7 +109,7 @@ public static class Program
                     case Button b: sb.Append($" button {b.colors.normalColor}"); break;
                     case Animator a:
                         AnimatorStateInfo s = a.GetCurrentAnimatorStateInfo(0);
-                        sb.Append($" anim {s.m_Name} {s.normalizedTime:0.##}");
+                        sb.Append($" anim {s.m_Name ?? "-"} {s.normalizedTime:0.##}");
                         break;
                     case Camera cam: sb.Append($" camera {cam.orthographicSize:0.##}"); break;
                 }
