@@ -48,7 +48,6 @@ namespace UnityEngine
     public class GameObject : Object
     {
         internal readonly List<Component> m_Components = new List<Component>();
-        internal bool m_InScene;
         internal bool m_PendingDestroy;
         public int layer;
 
@@ -99,7 +98,6 @@ namespace UnityEngine
         internal void Kill()
         {
             m_Destroyed = true;
-            m_InScene = false;
             foreach (Transform child in transform.m_Children) child.gameObject.Kill();
         }
 
