@@ -33,6 +33,14 @@ public class BattleTests
         Assert.True(condition());
     }
 
+    // Waits for the next level's monster, and a frame more in which it starts.
+    static Transform Next(string monster)
+    {
+        WaitFor(() => Game.Find(monster), 1800);
+        Game.Play("wait 1");
+        return Game.Find(monster).transform;
+    }
+
     [Fact]
     public void HeroWalksTurnsJumpsLandsAndHitsTheMonsterInFront()
     {
@@ -160,20 +168,17 @@ public class BattleTests
         Guai_01.guai_HP = 0;
         WaitFor(() => Game.Find("Guai_02(Clone)"));
         Guai_02.guai02_HP = 0;
-        WaitFor(() => Game.Find("Guai_03(Clone)"));
-        Game.Play("wait 1");
+        Transform xinmo = Next("Guai_03(Clone)");
         Zhujiao_hopeng.zhujiao_HP = 100;
-        Hero.position = new Vector3(Game.Find("Guai_03(Clone)").transform.position.x + 1, Hero.position.y, 0);
+        Hero.position = new Vector3(xinmo.position.x + 1, Hero.position.y, 0);
         Guai_03.Dozuo_guanlqi = 2;
         WaitFor(() => Zhujiao_hopeng.zhujiao_HP < 100);
         Assert.Equal(87, Zhujiao_hopeng.zhujiao_HP);
 
         Guai_03.guai03_HP = 0;
         Guai_03.Dozuo_guanlqi = 0;
-        WaitFor(() => Game.Find("Guai_04(Clone)"));
-        Game.Play("wait 1");
+        Transform goblin = Next("Guai_04(Clone)");
         Zhujiao_hopeng.zhujiao_HP = 100;
-        Transform goblin = Game.Find("Guai_04(Clone)").transform;
         Hero.position = new Vector3(goblin.position.x - goblin.localScale.x, Hero.position.y, 0);
         Guai_04.Dozuo04_guanlqi = 2;
         WaitFor(() => Zhujiao_hopeng.zhujiao_HP < 100);
@@ -217,17 +222,13 @@ public class BattleTests
         Assert.Equal(140, Guai_02.guai02_HP);
 
         Guai_02.guai02_HP = 0;
-        WaitFor(() => Game.Find("Guai_03(Clone)"));
-        Game.Play("wait 1");
-        Hero.position = new Vector3(Game.Find("Guai_03(Clone)").transform.position.x - 2, Hero.position.y, 0);
+        Hero.position = new Vector3(Next("Guai_03(Clone)").position.x - 2, Hero.position.y, 0);
         Hero.localScale = new Vector3(-1, 1, 1);
         Game.Play("hold J", "wait 40");
         Assert.Equal(200, Guai_03.guai03_HP);
 
         Guai_03.guai03_HP = 0;
-        WaitFor(() => Game.Find("Guai_04(Clone)"), 1800);
-        Game.Play("wait 1");
-        Transform goblin = Game.Find("Guai_04(Clone)").transform;
+        Transform goblin = Next("Guai_04(Clone)");
         Hero.position = new Vector3(goblin.position.x - 2, Hero.position.y, 0);
         Hero.localScale = new Vector3(-1, 1, 1);
         Game.Play("hold J", "wait 40");
