@@ -227,6 +227,10 @@ public static class Scenes
             item.AddComponent<Daoju_ZY>();
             Resources.Register("Daoju/" + potion, item);
         }
+        foreach (KeyCode key in Enum.GetValues(typeof(KeyCode)))
+        {
+            Resources.Register("JP_caozuo/" + key, Spr(key.ToString(), 0, 3).AddComponent<jiance_ann_UI>().gameObject);
+        }
         float x = -3;
         foreach (string skill in new[] { "JN_daoju_H", "JN_daoju_U", "JN_daoju_I", "JN_daoju_O" })
         {

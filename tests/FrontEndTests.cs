@@ -15,6 +15,8 @@ public class FrontEndTests
         Assert.Null(Game.Find("A_TZ"));
         Assert.True(Game.Find("X(Clone)"));
         Assert.Equal(0, Game.Get<SpriteRenderer>("Tishi_UI").color.a);
+        Game.Play("wait 300");
+        Assert.Null(Game.Find("X(Clone)"));
         Game.Play("hold A", "hold D", "hold J");
         Assert.Equal(0, Game.Get<Text>("Tisi_Text").color.a);
         Game.Play("hold K");
