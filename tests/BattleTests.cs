@@ -186,6 +186,25 @@ public class BattleTests
     }
 
     [Fact]
+    public void FourthMonsterStaysOnTheGround()
+    {
+        Game.Start("5_zhandojiemian_02");
+        PlayerPrefs.SetInt("Age_2", 4);
+        PlayerPrefs.Save();
+        Game.Start("5_zhandojiemian_02", keepPrefs: true);
+        Transform goblin = Next("Guai_04(Clone)");
+        float lowest = goblin.position.y, fall = 0;
+        for (int i = 0; i < 600; i++)
+        {
+            Game.Play("wait 1");
+            lowest = Math.Min(lowest, goblin.position.y);
+            fall = Math.Min(fall, goblin.GetComponent<Rigidbody2D>().velocity.y);
+        }
+        Assert.InRange(lowest, -2.6f, -2.5f);
+        Assert.InRange(fall, -5, 0); // it lands: its fall never grows past a hop's
+    }
+
+    [Fact]
     public void KillingEachMonsterRaisesTheLevelUntilTheSignsOfLevelFive()
     {
         Battle(-8);

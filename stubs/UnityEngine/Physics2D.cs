@@ -31,10 +31,12 @@ namespace UnityEngine
             }
         }
 
+        // Shapes that touch, within a rounding error, are in contact.
         internal bool Overlaps(Collider2D other)
         {
+            const float touch = 0.001f;
             Vector2 a = Center, b = other.Center, ea = Extents, eb = other.Extents;
-            return System.Math.Abs(a.x - b.x) <= ea.x + eb.x && System.Math.Abs(a.y - b.y) <= ea.y + eb.y;
+            return System.Math.Abs(a.x - b.x) <= ea.x + eb.x + touch && System.Math.Abs(a.y - b.y) <= ea.y + eb.y + touch;
         }
     }
 
