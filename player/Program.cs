@@ -26,7 +26,7 @@ public static class Program
             {
                 if (!Command(line)) break;
             }
-            catch (Exception e) when (e is ArgumentException || e is FormatException || e is NullReferenceException)
+            catch (Exception e) when (e is ArgumentException || e is FormatException || e is NullReferenceException || e is IndexOutOfRangeException)
             {
                 Console.WriteLine("? " + line + " (" + e.Message + ")");
             }

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -26,6 +28,23 @@ public class FrontEndTests
         Game.Play("click Button");
         Assert.Equal("2_kaishijiemian_01", Scene);
         Assert.Equal("false", PlayerPrefs.GetString("Name_a"));
+    }
+
+    [Fact]
+    public void PlayerAnswersAWaitWithNoCountAndGoesOn()
+    {
+        Game.Start("2_kaishijiemian_01");
+        TextReader input = Console.In;
+        Console.SetIn(new StringReader("wait\nclick guanyu\n"));
+        StringWriter output = new StringWriter();
+        TextWriter console = Console.Out;
+        Console.SetOut(output);
+        Program.Main(new[] { "2_kaishijiemian_01" });
+        Console.SetOut(console);
+        Console.SetIn(input);
+        Assert.Contains("? wait", output.ToString());
+        Assert.Equal("3_guanyu_UI", Scene);
+        Assert.True(File.Exists("PlayerPrefs.txt"));
     }
 
     [Fact]
