@@ -274,6 +274,7 @@ public class BattleTests
             Game.Play("wait 80");
         }
         Assert.Equal((1, 1, 2), (Daoju_ZY.Shuliang, Daoju_ZY.Shuliang_lan, Daoju_ZY.Shuliang_goji));
+        Assert.Equal(1, Game.Get<Image>("Aocao_03").color.a, 3); // faded in, 1 at the most
         Zhujiao_hopeng.zhujiao_HP = 50;
         Zhujiao_lantiao.zhujiao_MP = 50;
         Assert.Equal(255, Game.Get<Image>("Aocao_UI_ho").color.a);
@@ -283,6 +284,7 @@ public class BattleTests
         Assert.InRange(Zhujiao_kz.Shanghai, 13, 26);
         Assert.Equal((0, 0, 1), (Daoju_ZY.Shuliang, Daoju_ZY.Shuliang_lan, Daoju_ZY.Shuliang_goji));
         Assert.Equal(0, Game.Get<Image>("Aocao_UI_ho").color.a);
+        Assert.InRange(Game.Get<Image>("Aocao_01").color.a, 0.5f, 0.99f); // fading out
 
         UnityEngine.Object.Instantiate(Resources.Load("Zhujiao_JN_tubiao/JN_daoju_U"));
         Game.Play("wait 2");

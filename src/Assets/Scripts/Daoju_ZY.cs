@@ -257,12 +257,12 @@ public class Daoju_ZY : MonoBehaviour
             if (Shuliang >= 1 && Aocao_toming < 255)
             {
                 Aocao_toming += 1;
-                GetComponent<Image>().color = new Color(Aocao_toming, Aocao_toming, Aocao_toming, Aocao_toming);
+                GetComponent<Image>().color = new Color(Aocao_toming / 255, Aocao_toming / 255, Aocao_toming / 255, Aocao_toming / 255);
             }
             else if (Shuliang <= 0 && Aocao_toming > 0)
             {
                 Aocao_toming -= 4;
-                GetComponent<Image>().color = new Color(Aocao_toming, Aocao_toming, Aocao_toming, Aocao_toming);
+                GetComponent<Image>().color = new Color(Aocao_toming / 255, Aocao_toming / 255, Aocao_toming / 255, Aocao_toming / 255);
             }
         }
         //蓝药出现动画
@@ -271,12 +271,12 @@ public class Daoju_ZY : MonoBehaviour
             if (Shuliang_lan >= 1 && Aocao_toming < 255)
             {
                 Aocao_toming += 1;
-                GetComponent<Image>().color = new Color(Aocao_toming, Aocao_toming, Aocao_toming, Aocao_toming);
+                GetComponent<Image>().color = new Color(Aocao_toming / 255, Aocao_toming / 255, Aocao_toming / 255, Aocao_toming / 255);
             }
             else if (Shuliang_lan <= 0 && Aocao_toming > 0)
             {
                 Aocao_toming -= 4;
-                GetComponent<Image>().color = new Color(Aocao_toming, Aocao_toming, Aocao_toming, Aocao_toming);
+                GetComponent<Image>().color = new Color(Aocao_toming / 255, Aocao_toming / 255, Aocao_toming / 255, Aocao_toming / 255);
             }
         }
         //goji出现动画
@@ -285,12 +285,12 @@ public class Daoju_ZY : MonoBehaviour
             if (Shuliang_goji >= 1 && Aocao_toming < 255)
             {
                 Aocao_toming += 1;
-                GetComponent<Image>().color = new Color(Aocao_toming, Aocao_toming, Aocao_toming, Aocao_toming);
+                GetComponent<Image>().color = new Color(Aocao_toming / 255, Aocao_toming / 255, Aocao_toming / 255, Aocao_toming / 255);
             }
             else if (Shuliang_goji <= 0 && Aocao_toming > 0)
             {
                 Aocao_toming -= 4;
-                GetComponent<Image>().color = new Color(Aocao_toming, Aocao_toming, Aocao_toming, Aocao_toming);
+                GetComponent<Image>().color = new Color(Aocao_toming / 255, Aocao_toming / 255, Aocao_toming / 255, Aocao_toming / 255);
             }
         }
     }
