@@ -38,6 +38,10 @@ public class DeathPauseTests
     public void ReviveCostsSevenCoinsAndLiftsTheCurtain()
     {
         Die();
+        GameObject curtain = Game.Find("duihua_bejing"); // its script now runs after the fade's, which clears the revive flag
+        Object.Instantiate(curtain).name = "duihua_bejing";
+        Object.Destroy(curtain);
+        Game.Play("wait 1");
         Jinbi_UI_text.Shuzhi_int = 6;
         Game.Play("click Button_jinbi_fuhuo");
         Assert.Equal((0f, 6, 0), (Zhujiao_hopeng.zhujiao_HP, Jinbi_UI_text.Shuzhi_int, Siwang_UI.ZJ_siwang));
@@ -46,9 +50,9 @@ public class DeathPauseTests
         Assert.Equal((100f, 100f, 0, 1), (Zhujiao_hopeng.zhujiao_HP, Zhujiao_lantiao.zhujiao_MP, Jinbi_UI_text.Shuzhi_int, Siwang_UI.ZJ_siwang));
         Assert.Equal(800, Curtain);
         Assert.Equal(0, Game.Get<SpriteRenderer>("yuhua_BJ").color.a);
-        Assert.False(Siwang_UI.jinbi_fuhuo);
         Assert.Equal("5_zhandojiemian_02", SceneManager.GetActiveScene().name);
         Game.Play("wait 30");
+        Assert.False(Siwang_UI.jinbi_fuhuo);
         Assert.Equal(800, Curtain);
         Assert.Equal(3.17f, Hero.position.x, 3);
         Assert.NotEqual("zhujiao_siwang", Game.Get<Animator>("Zhujiao_yuzhiti").GetCurrentAnimatorStateInfo(0).m_Name);

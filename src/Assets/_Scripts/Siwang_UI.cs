@@ -144,12 +144,10 @@ public class Siwang_UI : MonoBehaviour
             if (b > 0 && jinbi_fuhuo)
             {
                 b = 0;
-                
-                
-                if (b <= 0)
-                {
-                    jinbi_fuhuo = false;
-                }
+            }
+            else if (b <= 0 && jinbi_fuhuo)//下一帧再清除复活标记，幕布(duihua_bejing)无论先后都能看到它
+            {
+                jinbi_fuhuo = false;
             }
             
             GetComponent<SpriteRenderer>().color = new Color (b, b, b, b);
