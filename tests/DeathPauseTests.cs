@@ -1,4 +1,7 @@
+using System.Collections;
+using System.Reflection;
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
@@ -99,6 +102,10 @@ public class DeathPauseTests
 
         Game.Play("hold Escape", "wait 30", "click QP_shang");
         Assert.True(Screen.fullScreen);
+        foreach (string button in new[] { "fanhui_Button", "choxin_Button", "fanhuizhuye_Button", "guanyu_Button", "QP_shang", "TC_shang" })
+        {
+            Assert.Single((IList)typeof(UnityEvent).GetField("m_Listeners", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Game.Get<Button>(button).onClick));
+        }
         Game.Play("click guanyu_Button");
         Assert.Equal("3_guanyu_UI", SceneManager.GetActiveScene().name);
         Game.Play("click fanhui", "click kaishi", "hold Escape", "wait 30", "click fanhuizhuye_Button");

@@ -13,6 +13,8 @@ namespace UnityEngine.Events
 
         public void AddListener(UnityAction call) => m_Listeners.Add(call);
 
+        public void RemoveAllListeners() => m_Listeners.Clear();
+
         public void Invoke()
         {
             foreach (UnityAction call in m_Listeners.ToArray()) call();

@@ -41,6 +41,7 @@ public class QP_TC : MonoBehaviour
 
         if (gameObject.name == "fanhui_Button")
         {
+            GetComponent<Button>().onClick.RemoveAllListeners();//每帧只留一个监听
             GetComponent<Button>().onClick.AddListener(() => { Zanting = false; }
                                                             );
 
@@ -74,11 +75,13 @@ public class QP_TC : MonoBehaviour
                 Zhujiao_lantiao.zhujiao_MP = 100.0f;
             }
             
+            GetComponent<Button>().onClick.RemoveAllListeners();
             GetComponent<Button>().onClick.AddListener(() => { Choxin = true; Zanting = false; });
         }
 
         if (gameObject.name == "fanhuizhuye_Button")
         {
+            GetComponent<Button>().onClick.RemoveAllListeners();
             GetComponent<Button>().onClick.AddListener(() => { Choxin = true; });
             if (Choxin)
             {
@@ -104,6 +107,7 @@ public class QP_TC : MonoBehaviour
 
         if (gameObject.name == "guanyu_Button")
         {
+            GetComponent<Button>().onClick.RemoveAllListeners();
             GetComponent<Button>().onClick.AddListener(() => { Choxin = true; });
             if (Choxin)
             {
@@ -132,6 +136,7 @@ public class QP_TC : MonoBehaviour
 
         if (gameObject.name == "QP_shang")
         {
+            GetComponent<Button>().onClick.RemoveAllListeners();
             if (Screen.fullScreen)
             {
                 GetComponent<Button>().onClick.AddListener(() => { Screen.fullScreen = false; });
@@ -145,7 +150,7 @@ public class QP_TC : MonoBehaviour
         }
 
         if (gameObject.name == "TC_shang")
-        {   GetComponent<Button>().onClick.AddListener(() => {Application.Quit();});  }
+        {   GetComponent<Button>().onClick.RemoveAllListeners(); GetComponent<Button>().onClick.AddListener(() => {Application.Quit();});  }
     }
 
     public void OnPause() { Time.timeScale = 0; }
