@@ -37,7 +37,7 @@ public class Guanka_ui : MonoBehaviour
 
         //全屏
 
-        if (Input.GetKey(KeyCode.LeftControl) && Input.GetKey(KeyCode.Return))
+        if (Input.GetKey(KeyCode.LeftControl) && Input.GetKeyDown(KeyCode.Return))
         {
             if (Screen.fullScreen == true)
             {

@@ -167,5 +167,10 @@ public class FrontEndTests
         Assert.False(Screen.fullScreen);
         Game.Play("wait 2", "click QP_shang");
         Assert.True(Screen.fullScreen);
+        Game.Play("hold LeftControl Return 2");
+        Assert.False(Screen.fullScreen);
+        Game.Play("hold LeftAlt Return 2");
+        Assert.True(Screen.fullScreen);
+        Assert.Equal("true", PlayerPrefs.GetString("Name_c"));
     }
 }

@@ -14,7 +14,7 @@ public class QP_TC : MonoBehaviour
 
     void Update()
     {
-        if (Input.GetKey(KeyCode.Return) && Input.GetKey(KeyCode.LeftAlt))
+        if (Input.GetKeyDown(KeyCode.Return) && Input.GetKey(KeyCode.LeftAlt) && gameObject.name == "QP_shang")//只由全屏按钮切换一次
         {
             if (Screen.fullScreen) 
             { 
