@@ -65,7 +65,7 @@ public class jiance_ann_UI : MonoBehaviour {
 
 
 		Daojishi--;
-		if(gameObject.name != "Tishi_UI" && Daojishi <= 0 && gameObject.name.Substring(1,3) != "_TS"
+		if(gameObject.name != "Tishi_UI" && Daojishi <= 0 && gameObject.name.Length > 3 && gameObject.name.Substring(1,3) != "_TS"
 		&& gameObject.name != "Tisi_Text" && gameObject.name != "Button" && gameObject.name != "Wz_QD"
 		 && gameObject.name.Substring(1,3) != "_TZ"&& gameObject.name != "UI_suijiWZ")
 		{

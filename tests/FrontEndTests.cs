@@ -13,6 +13,7 @@ public class FrontEndTests
     public void TutorialMarksTheFourKeysThenItsButtonGoesToTheMenu()
     {
         Game.Start("1_caozuo_UI");
+        Game.Find("A_TS").name = "A_T"; // the hint's other name: three characters
         Game.Play("hold X");
         Assert.Null(Game.Find("A_TZ"));
         Assert.True(Game.Find("X(Clone)"));
