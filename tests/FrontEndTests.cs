@@ -137,6 +137,8 @@ public class FrontEndTests
         Assert.Equal(-8, hero.position.x, 3);
         Game.Play("hold RightArrow 30");
         Assert.True(hero.position.x > -6);
+        Game.Play("hold LeftArrow 5");
+        Assert.Equal((100f, 100f), (Zhujiao_hopeng.zhujiao_HP, Zhujiao_lantiao.zhujiao_MP));
         Game.Play("hold Z");
         Assert.True(Game.Get<Animator>("Zhujiao_yuzhiti").GetCurrentAnimatorStateInfo(0).IsName("zhujiao_putogoji_01"));
 

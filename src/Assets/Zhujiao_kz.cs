@@ -71,7 +71,7 @@ public class Zhujiao_kz : MonoBehaviour
         Zholi_Y = m_Rigidbody2D.velocity.y;
         Shanghai = Shanghai_ys;
         AnimatorStateInfo animinfo = anim.GetCurrentAnimatorStateInfo(0);
-        if (Input.GetKeyUp(KeyCode.LeftArrow))
+        if (Input.GetKeyUp(KeyCode.LeftArrow) && Ann_UI.Caozho_AB == false)//方向键操作时左键是移动键，不计数也不扣血
         {
             Zhujiao_hopeng.zhujiao_HP -= 3f;
             Zhujiao_lantiao.zhujiao_MP -= 3;
