@@ -162,6 +162,30 @@ public class BattleTests
     }
 
     [Fact]
+    public void HeroKnockedUpOrHitAsTheMonsterGoesThrowsNothing()
+    {
+        Battle(-8);
+        StringWriter output = new StringWriter();
+        TextWriter console = Console.Out;
+        Console.SetOut(output);
+        Guai_01.guai_HP = 0;
+        Game.Play("wait 40");
+        Zhujiao_kz.begoji_kg = 3; // knocked up across the frame with no monster to face
+        Next("Guai_02(Clone)");
+
+        PlayerPrefs.SetInt("Age_2", 4);
+        PlayerPrefs.Save();
+        Game.Start("5_zhandojiemian_02", keepPrefs: true);
+        Next("Guai_04(Clone)");
+        Guai_04.guai04_HP = 0;
+        WaitFor(() => Guanka_ui.Shuzi_zhi == 5);
+        Zhujiao_kz.begoji_kg = 1; // hit after the last monster
+        Game.Play("wait 30");
+        Console.SetOut(console);
+        Assert.DoesNotContain("Exception", output.ToString());
+    }
+
+    [Fact]
     public void ThirdAndFourthMonstersHitTheHeroBesideThem()
     {
         Battle(-8);

@@ -185,7 +185,7 @@ public class Zhujiao_kz : MonoBehaviour
         switch (Guanka_ui.Shuzi_zhi)
         {
             case 0:
-                if (animinfo.normalizedTime > 0 && animinfo.IsName("zhujiao_jife_03") && !QP_TC.Zanting)
+                if (animinfo.normalizedTime > 0 && animinfo.IsName("zhujiao_jife_03") && !QP_TC.Zanting && GameObject.Find(Kozhixunzhao))
                 {
                     if (GameObject.Find(Kozhixunzhao).GetComponent<Transform>().localScale.x == -1)
                     {
@@ -243,7 +243,7 @@ public class Zhujiao_kz : MonoBehaviour
                     Kozhixunzhao = "Guai_01(Clone)";
                 }
 
-                if (animinfo.normalizedTime > 0 && animinfo.IsName("zhujiao_jife_03") && !QP_TC.Zanting)
+                if (animinfo.normalizedTime > 0 && animinfo.IsName("zhujiao_jife_03") && !QP_TC.Zanting && GameObject.Find(Kozhixunzhao))
                 {
                     if (GameObject.Find(Kozhixunzhao).GetComponent<Transform>().localScale.x == -1)
                     {
@@ -269,7 +269,7 @@ public class Zhujiao_kz : MonoBehaviour
                     Kozhixunzhao = "Guai_02(Clone)";
                 }
 
-                if (animinfo.normalizedTime > 0 && animinfo.IsName("zhujiao_jife_03") && !QP_TC.Zanting)
+                if (animinfo.normalizedTime > 0 && animinfo.IsName("zhujiao_jife_03") && !QP_TC.Zanting && GameObject.Find(Kozhixunzhao))
                 {
                     if (GameObject.Find(Kozhixunzhao).GetComponent<Transform>().localScale.x == -1)
                     {
@@ -293,7 +293,7 @@ public class Zhujiao_kz : MonoBehaviour
                     Kozhixunzhao = "Guai_03(Clone)";
                 }
 
-                if (animinfo.normalizedTime > 0 && animinfo.IsName("zhujiao_jife_03") && !QP_TC.Zanting)
+                if (animinfo.normalizedTime > 0 && animinfo.IsName("zhujiao_jife_03") && !QP_TC.Zanting && GameObject.Find(Kozhixunzhao))
                 {
                     if (GameObject.Find(Kozhixunzhao).GetComponent<Transform>().localScale.x == -1)
                     {
@@ -317,7 +317,7 @@ public class Zhujiao_kz : MonoBehaviour
                     Kozhixunzhao = "Guai_04(Clone)";
                 }
 
-                if (animinfo.normalizedTime > 0 && animinfo.IsName("zhujiao_jife_03") && !QP_TC.Zanting)
+                if (animinfo.normalizedTime > 0 && animinfo.IsName("zhujiao_jife_03") && !QP_TC.Zanting && GameObject.Find(Kozhixunzhao))
                 {
                     if (GameObject.Find(Kozhixunzhao).GetComponent<Transform>().localScale.x == -1)
                     {
@@ -582,11 +582,11 @@ public class Zhujiao_kz : MonoBehaviour
                 break;
             case 8:
                 anim.Play("zhujiao_jizo_01");//击中_01
-                if (GameObject.Find(Kozhixunzhao).GetComponent<Transform>().localScale.x == -1 && !QP_TC.Zanting)//正常情况下，敌人在左边是-1
+                if (GameObject.Find(Kozhixunzhao) && GameObject.Find(Kozhixunzhao).GetComponent<Transform>().localScale.x == -1 && !QP_TC.Zanting)//正常情况下，敌人在左边是-1
                 {
                     transform.position = new Vector3(transform.position.x + 0.01f, transform.position.y, transform.position.z);
                 }
-                if (GameObject.Find(Kozhixunzhao).GetComponent<Transform>().localScale.x == 1 && !QP_TC.Zanting)
+                if (GameObject.Find(Kozhixunzhao) && GameObject.Find(Kozhixunzhao).GetComponent<Transform>().localScale.x == 1 && !QP_TC.Zanting)
                 {
                     transform.position = new Vector3(transform.position.x - 0.01f, transform.position.y, transform.position.z);
                 }
