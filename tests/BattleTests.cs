@@ -81,6 +81,7 @@ public class BattleTests
         Game.Play("wait 120");
 
         Hero.position = new Vector3(-6, Hero.position.y, 0);
+        Game.Get<Animator>("Zhujiao_yuzhiti").clips["zhujiao_jianqi"].length = 2; // more frames a cast: still one wave
         Game.Play("hold H");
         WaitFor(() => Game.Find("jianqi_toshewu(Clone)"));
         Assert.Equal(75, Zhujiao_lantiao.zhujiao_MP);

@@ -33,6 +33,7 @@ public class Zhujiao_kz : MonoBehaviour
     public static bool Taioyue_kg = false;
     private float Toming_a = 0;
     public static float Zholi_Y;
+    bool JN_shilihua_kg = false;//本次施放的技能物还未生成
 
 
     // Start is called before the first frame update  
@@ -617,7 +618,7 @@ public class Zhujiao_kz : MonoBehaviour
             case 13:
                 anim.Play("zhujiao_tuji");//突击动画
 
-                if (animinfo.normalizedTime == 0 && animinfo.IsName("zhujiao_tuji"))
+                if (!animinfo.IsName("zhujiao_tuji"))//施放的第一帧，动画还未切换
                 {
                     Zhujiao_lantiao.zhujiao_MP = Zhujiao_lantiao.zhujiao_MP - 8;
                 }
@@ -641,7 +642,7 @@ public class Zhujiao_kz : MonoBehaviour
             case 14:
                 anim.Play("zhujiao_shengji");//升腾动画
 
-                if (animinfo.normalizedTime == 0 && animinfo.IsName("zhujiao_shengji"))
+                if (!animinfo.IsName("zhujiao_shengji"))//施放的第一帧，动画还未切换
                 {
                     Zhujiao_lantiao.zhujiao_MP = Zhujiao_lantiao.zhujiao_MP - 7;
                 }
@@ -658,13 +659,15 @@ public class Zhujiao_kz : MonoBehaviour
                 break;
             case 15:
                 anim.Play("zhujiao_jianqi");//剑气动画
-                if (animinfo.normalizedTime == 0 && animinfo.IsName("zhujiao_jianqi"))
+                if (!animinfo.IsName("zhujiao_jianqi"))//施放的第一帧，动画还未切换
                 {
                     Zhujiao_lantiao.zhujiao_MP = Zhujiao_lantiao.zhujiao_MP - 10;
+                    JN_shilihua_kg = true;
                 }
 
-                if (animinfo.normalizedTime > 0.7f && animinfo.IsName("zhujiao_jianqi") && animinfo.normalizedTime <= 0.725f && animinfo.IsName("zhujiao_jianqi"))//生成剑气技能射击物。
+                if (JN_shilihua_kg && animinfo.normalizedTime > 0.7f && animinfo.IsName("zhujiao_jianqi"))//生成剑气技能射击物，每次施放一个。
                 {
+                    JN_shilihua_kg = false;
                     Object.Instantiate(Resources.Load("Zhujiao_texiao/jianqi_toshewu"));
                 }
 
@@ -676,13 +679,15 @@ public class Zhujiao_kz : MonoBehaviour
             case 16:
                 anim.Play("zhujiao_baoqi");//爆气动画
 
-                if (animinfo.normalizedTime == 0 && animinfo.IsName("zhujiao_baoqi"))
+                if (!animinfo.IsName("zhujiao_baoqi"))//施放的第一帧，动画还未切换
                 {
                     Zhujiao_lantiao.zhujiao_MP = Zhujiao_lantiao.zhujiao_MP - 15;
+                    JN_shilihua_kg = true;
                 }
 
-                if (!GameObject.Find("baoqi_texiao_chixu") && !GameObject.Find("baoqi_texiao_chixu(Clone)") && animinfo.normalizedTime > 0.7f && animinfo.IsName("zhujiao_baoqi") && animinfo.normalizedTime <= 0.715f && animinfo.IsName("zhujiao_baoqi"))//生成爆气技能物。
+                if (JN_shilihua_kg && !GameObject.Find("baoqi_texiao_chixu") && !GameObject.Find("baoqi_texiao_chixu(Clone)") && animinfo.normalizedTime > 0.7f && animinfo.IsName("zhujiao_baoqi"))//生成爆气技能物。
                 {
+                    JN_shilihua_kg = false;
                     baoqi_zhi += 600;
                     Object.Instantiate(Resources.Load("Zhujiao_texiao/baoqi_texiao_chixu"));
                 }
