@@ -6,7 +6,7 @@ public class Zhujiao_kz : MonoBehaviour
     public static int dozhuo = 1;//人物的执行项
     public static float m_JumpSpeed = 320f;//跳跃的高度
     public GameObject Goji_kuan;
-    public static float speed;//移动速度
+    public static float speed;//移动速度（每秒60帧时每帧的距离）
     public static int begoji_kg = 0;//受攻击开关
     public static float Shanghai = 10;//攻击力
 
@@ -438,7 +438,7 @@ public class Zhujiao_kz : MonoBehaviour
 
                     if (Input.GetKey(KeyCode.A) && begoji_kg <= 0)
                     {
-                        transform.position = new Vector3(transform.position.x - speed, transform.position.y, transform.position.z);
+                        transform.position = new Vector3(transform.position.x - speed * 60 * Time.deltaTime, transform.position.y, transform.position.z);
                         if (dozhuo != 3 && dozhuo != 4 && dozhuo != 5 && dozhuo != 6)
                         {
                             dozhuo = 2;
@@ -447,7 +447,7 @@ public class Zhujiao_kz : MonoBehaviour
                     }
                     else if (Input.GetKey(KeyCode.D) && begoji_kg <= 0)
                     {
-                        transform.position = new Vector3(transform.position.x + speed, transform.position.y, transform.position.z);
+                        transform.position = new Vector3(transform.position.x + speed * 60 * Time.deltaTime, transform.position.y, transform.position.z);
                         if (dozhuo != 3 && dozhuo != 4 && dozhuo != 5 && dozhuo != 6)
                         {
                             dozhuo = 2;
@@ -492,7 +492,7 @@ public class Zhujiao_kz : MonoBehaviour
 
                     if (Input.GetKey(KeyCode.LeftArrow) && begoji_kg <= 0)
                     {
-                        transform.position = new Vector3(transform.position.x - speed, transform.position.y, transform.position.z);
+                        transform.position = new Vector3(transform.position.x - speed * 60 * Time.deltaTime, transform.position.y, transform.position.z);
                         if (dozhuo != 3 && dozhuo != 4 && dozhuo != 5 && dozhuo != 6)
                         {
                             dozhuo = 2;
@@ -501,7 +501,7 @@ public class Zhujiao_kz : MonoBehaviour
                     }
                     else if (Input.GetKey(KeyCode.RightArrow) && begoji_kg <= 0)
                     {
-                        transform.position = new Vector3(transform.position.x + speed, transform.position.y, transform.position.z);
+                        transform.position = new Vector3(transform.position.x + speed * 60 * Time.deltaTime, transform.position.y, transform.position.z);
                         if (dozhuo != 3 && dozhuo != 4 && dozhuo != 5 && dozhuo != 6)
                         {
                             dozhuo = 2;
