@@ -236,12 +236,15 @@ public class BattleTests
         string[] next = { "Guai_02(Clone)", "Guai_03(Clone)", "Guai_04(Clone)" };
         Action[] kill = { () => Guai_01.guai_HP = 0, () => Guai_02.guai02_HP = 0, () => Guai_03.guai03_HP = 0, () => Guai_04.guai04_HP = 0 };
         float maxHp = 100, camera = 5;
+        GameObject bar = Game.Find("Guaiwu_hp_03(Clone)");
         for (int level = 1; level <= 4; level++)
         {
             kill[level - 1]();
             WaitFor(() => Guanka_ui.Shuzi_zhi == level + 1);
             Game.Play("wait 120");
             Assert.Equal("Guanka/" + (level + 1), Game.Get<SpriteRenderer>("Guanka_shuzi").sprite.name);
+            Assert.False(bar); // the dead monster's bar went with it
+            bar = Game.Find("Guaiwu_hp_03(Clone)");
             if (level == 4) break;
             Assert.True(Game.Find(next[level - 1]));
             Assert.InRange(Zhujiao_hopeng.Zhujiao_zuida_HP, maxHp + 3, maxHp + 19);

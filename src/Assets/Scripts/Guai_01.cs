@@ -61,7 +61,7 @@ public class Guai_01 : MonoBehaviour
                 Destroy(GameObject.Find("Guaiwu_gojikuang_01(Clone)"));
             }
             Destroy(gameObject);
-            Destroy(GameObject.Find("Guaiwu_hp_03"));
+            Destroy(GameObject.Find("Guaiwu_hp_03(Clone)"));
             Guanka_ui.Shuzi_zhi += 1;
         }
         if (guai_HP <= 0)
