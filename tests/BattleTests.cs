@@ -163,6 +163,22 @@ public class BattleTests
     }
 
     [Fact]
+    public void SecondMonsterPlaysItsDeathToTheEndWithTheHeroBeside()
+    {
+        Battle(-8);
+        Guai_01.guai_HP = 0;
+        Next("Guai_02(Clone)");
+        Guai_02.guai02_HP = 0;
+        Game.Play("wait 1");
+        while (Game.Find("Guai_02(Clone)"))
+        {
+            Hero.position = new Vector3(0.5f, Hero.position.y, 0); // where it rolls for an attack
+            Assert.Equal("quchoguai_siwang", Anim("Guai_02(Clone)"));
+            Game.Play("wait 1");
+        }
+    }
+
+    [Fact]
     public void HeroKnockedUpOrHitAsTheMonsterGoesThrowsNothing()
     {
         Battle(-8);

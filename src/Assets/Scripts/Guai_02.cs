@@ -58,7 +58,7 @@ public class Guai_02 : MonoBehaviour
         {
             goji_shuji = UnityEngine.Random.Range(1, 80);
         }
-        if (goji_shuji == 7&&Zhujiao_hopeng.zhujiao_HP!=0)
+        if (goji_shuji == 7&&Zhujiao_hopeng.zhujiao_HP!=0 && Dohua_zhuangtai != 7)
         {
             Dohua_zhuangtai = 2;
             goji_shuji = 0;
@@ -67,7 +67,7 @@ public class Guai_02 : MonoBehaviour
         {
             goji_shuji = UnityEngine.Random.Range(150, 280);
         }
-        if (goji_shuji == 177)
+        if (goji_shuji == 177 && Dohua_zhuangtai != 7)
         {
             Dohua_zhuangtai = 1;
             goji_shuji = 0;
