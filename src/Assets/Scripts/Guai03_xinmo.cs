@@ -15,7 +15,7 @@ public class Guai03_xinmo : MonoBehaviour
     }
     private void OnTriggerEnter2D(Collider2D collision)
     {
-        if (Guai_03.Dozuo_guanlqi != 0 || Guai_03.Dozuo_guanlqi != 1)
+        if (Guai_03.Dozuo_guanlqi != 0 && Guai_03.Dozuo_guanlqi != 1)
         {
             if (collision.gameObject.name == "Zhujiao_gojikuan(Clone)")
             {
