@@ -305,8 +305,8 @@ public class Guai_03 : MonoBehaviour
                 if (Guai03_state.normalizedTime >= 0.9f && Guai03_state.IsName("xinmo_siwang"))
                 {
                     Destroy(GameObject.Find("Guaiwu_hp_03(Clone)"));
-                    Destroy(GameObject.Find(" Guaiwu_hp_01"));
-                    Destroy(GameObject.Find(" Guaiwu_hp_02"));
+                    Destroy(GameObject.Find("Guaiwu_hp_01"));
+                    Destroy(GameObject.Find("Guaiwu_hp_02"));
                     Destroy(GameObject.Find("Guaiwu03_xinmo(Clone)"));
                     Destroy(GameObject.Find("Guaiwu_gojifanwe_03(Clone)"));
                     Destroy(GameObject.Find("Guaiwu_gojifanwe2_03(Clone)"));

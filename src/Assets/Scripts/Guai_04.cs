@@ -223,8 +223,8 @@ public class Guai_04 : MonoBehaviour
                 if (StateInfo.normalizedTime > 0.9f && StateInfo.IsName("gebulin_siwang"))
                 {
                     Destroy(GameObject.Find("Guaiwu_hp_03(Clone)"));
-                    Destroy(GameObject.Find(" Guaiwu_hp_01"));
-                    Destroy(GameObject.Find(" Guaiwu_hp_02"));
+                    Destroy(GameObject.Find("Guaiwu_hp_01"));
+                    Destroy(GameObject.Find("Guaiwu_hp_02"));
                     Destroy(GameObject.Find("Guaiwu04_fanwui_01_JS(Clone)"));
                     Destroy(GameObject.Find("Guaiwu04_fanwui_02_JS(Clone)"));
                     Destroy(GameObject.Find("Guaiwu04_fanwui_01_JS"));
