@@ -272,7 +272,7 @@ public class Guaiwu_gojikuang : MonoBehaviour
         //Guaiwu04_YCJC
         if (gameObject.name == "Guaiwu04_YCJC" || gameObject.name == "Guaiwu04_YCJC(Clone)")
         {
-            if (gameObject.name != "Guaiwu04_fanwui_01_JS" && gameObject.name != "Guaiwu04_fanwui_01_JS(Clone)" && gameObject.name != "Guaiwu04_fanwui_02_JS" && gameObject.name != "Guaiwu04_fanwui_02_JS(Clone)")
+            if (collider.gameObject.name != "Guaiwu04_fanwui_01_JS" && collider.gameObject.name != "Guaiwu04_fanwui_01_JS(Clone)" && collider.gameObject.name != "Guaiwu04_fanwui_02_JS" && collider.gameObject.name != "Guaiwu04_fanwui_02_JS(Clone)")
             {
                 if (Random.Range(1, 130) == 7)
                 {
