@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -182,24 +181,23 @@ public class BattleTests
     public void HeroKnockedUpOrHitAsTheMonsterGoesThrowsNothing()
     {
         Battle(-8);
-        StringWriter output = new StringWriter();
-        TextWriter console = Console.Out;
-        Console.SetOut(output);
-        Guai_01.guai_HP = 0;
-        Game.Play("wait 40");
-        Zhujiao_kz.begoji_kg = 3; // knocked up across the frame with no monster to face
-        Next("Guai_02(Clone)");
+        string output = Game.Output(() =>
+        {
+            Guai_01.guai_HP = 0;
+            Game.Play("wait 40");
+            Zhujiao_kz.begoji_kg = 3; // knocked up across the frame with no monster to face
+            Next("Guai_02(Clone)");
 
-        PlayerPrefs.SetInt("Age_2", 4);
-        PlayerPrefs.Save();
-        Game.Start("5_zhandojiemian_02", keepPrefs: true);
-        Next("Guai_04(Clone)");
-        Guai_04.guai04_HP = 0;
-        WaitFor(() => Guanka_ui.Shuzi_zhi == 5);
-        Zhujiao_kz.begoji_kg = 1; // hit after the last monster
-        Game.Play("wait 30");
-        Console.SetOut(console);
-        Assert.DoesNotContain("Exception", output.ToString());
+            PlayerPrefs.SetInt("Age_2", 4);
+            PlayerPrefs.Save();
+            Game.Start("5_zhandojiemian_02", keepPrefs: true);
+            Next("Guai_04(Clone)");
+            Guai_04.guai04_HP = 0;
+            WaitFor(() => Guanka_ui.Shuzi_zhi == 5);
+            Zhujiao_kz.begoji_kg = 1; // hit after the last monster
+            Game.Play("wait 30");
+        });
+        Assert.DoesNotContain("Exception", output);
     }
 
     [Fact]
@@ -346,12 +344,7 @@ public class BattleTests
         Assert.Equal(10, Zhujiao_kz.Shanghai);
         for (int i = 0; i < 7; i++) Game.Play("hold LeftArrow");
         Assert.Equal(79, Zhujiao_hopeng.zhujiao_HP);
-        StringWriter output = new StringWriter();
-        TextWriter console = Console.Out;
-        Console.SetOut(output);
-        Game.Play("hold Keypad5");
-        Console.SetOut(console);
-        Assert.Contains("攻击力:20", output.ToString());
+        Assert.Contains("攻击力:20", Game.Output(() => Game.Play("hold Keypad5")));
         Hero.position = new Vector3(-2, Hero.position.y, 0);
         Hero.localScale = new Vector3(-1, 1, 1);
         Game.Play("hold J", "wait 40");

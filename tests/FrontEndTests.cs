@@ -37,13 +37,9 @@ public class FrontEndTests
         Game.Start("2_kaishijiemian_01");
         TextReader input = Console.In;
         Console.SetIn(new StringReader("wait\nclick guanyu\n"));
-        StringWriter output = new StringWriter();
-        TextWriter console = Console.Out;
-        Console.SetOut(output);
-        Program.Main(new[] { "2_kaishijiemian_01" });
-        Console.SetOut(console);
+        string output = Game.Output(() => Program.Main(new[] { "2_kaishijiemian_01" }));
         Console.SetIn(input);
-        Assert.Contains("? wait", output.ToString());
+        Assert.Contains("? wait", output);
         Assert.Equal("3_guanyu_UI", Scene);
         Assert.True(File.Exists("PlayerPrefs.txt"));
     }

@@ -32,6 +32,17 @@ static class Game
         foreach (string command in commands) Program.Command(command);
     }
 
+    // What the game and the player print while the action runs.
+    public static string Output(Action run)
+    {
+        StringWriter output = new StringWriter();
+        TextWriter console = Console.Out;
+        Console.SetOut(output);
+        try { run(); }
+        finally { Console.SetOut(console); }
+        return output.ToString();
+    }
+
     public static GameObject Find(string name) => GameObject.Find(name);
 
     public static T Get<T>(string name) => GameObject.Find(name).GetComponent<T>();
