@@ -26,11 +26,11 @@ public class PlayerSettings : MonoBehaviour
             Instantiate(Resources.Load("Guai_04"));
         }
 
-        Daoju_ZY.Shuliang = PlayerPrefs.GetInt("Age_3", 0);  //名节 数量
+        Daoju_ZY.Shuliang = PlayerPrefs.GetInt("Age_3", 0);  //红药 数量
 
-        Daoju_ZY.Shuliang_lan = PlayerPrefs.GetInt("Age_4", 0);  //蓝条 数量
+        Daoju_ZY.Shuliang_lan = PlayerPrefs.GetInt("Age_4", 0);  //蓝药 数量
 
-        Daoju_ZY.Shuliang_goji = PlayerPrefs.GetInt("Age_5", 0);  //狗蓟 数量
+        Daoju_ZY.Shuliang_goji = PlayerPrefs.GetInt("Age_5", 0);  //goji 数量
 
         Zhujiao_hopeng.zhujiao_HP = PlayerPrefs.GetFloat("Score_a", Zhujiao_hopeng.zhujiao_HP);  //角色血量
 
