@@ -121,7 +121,7 @@ public class Guaiwu_gojikuang : MonoBehaviour
                 }
                 if (GameObject.Find("Guaiwu_gojikuang_01(Clone)"))
                 {
-                    Destroy((GameObject.Find("Guaiwu_gojikuang_01(Clone)")));
+                    Destroy(GameObject.Find("Guaiwu_gojikuang_01(Clone)"));
                 }
             }
         }
@@ -142,7 +142,7 @@ public class Guaiwu_gojikuang : MonoBehaviour
                 }
                 if (GameObject.Find("Guaiwu_gojikuang_02(Clone)"))
                 {
-                    Destroy((GameObject.Find("Guaiwu_gojikuang_02(Clone)")));
+                    Destroy(GameObject.Find("Guaiwu_gojikuang_02(Clone)"));
                 }
 
             }
@@ -158,7 +158,7 @@ public class Guaiwu_gojikuang : MonoBehaviour
                 Destroy(gameObject);
                 if (GameObject.Find("Guaiwu_gojikuang_sheto_02(Clone)"))
                 {
-                    Destroy((GameObject.Find("Guaiwu_gojikuang_sheto_02(Clone)")));
+                    Destroy(GameObject.Find("Guaiwu_gojikuang_sheto_02(Clone)"));
                 }
 
             }
@@ -208,7 +208,7 @@ public class Guaiwu_gojikuang : MonoBehaviour
                 Destroy(gameObject);
                 if (GameObject.Find("Guaiwu_shanghaikuang_03(Clone)"))
                 {
-                    Destroy((GameObject.Find("Guaiwu_shanghaikuang_03(Clone)")));
+                    Destroy(GameObject.Find("Guaiwu_shanghaikuang_03(Clone)"));
                 }
             }
         }

@@ -110,7 +110,7 @@ public class Guanka_ui : MonoBehaviour
                 {
                     Instantiate(Resources.Load("Guai_02"));
                     Chuangjian_kg++;
-                    Zhujiao_hopeng.Zhujiao_zuida_HP = (Zhujiao_hopeng.Zhujiao_zuida_HP + Random.Range(3, 20));
+                    Zhujiao_hopeng.Zhujiao_zuida_HP = Zhujiao_hopeng.Zhujiao_zuida_HP + Random.Range(3, 20);
 
                     if (Random.Range(0, 17) == 7)
                     {
@@ -155,7 +155,7 @@ public class Guanka_ui : MonoBehaviour
                 {
                     Instantiate(Resources.Load("Guai_03"));
                     Chuangjian_kg++;
-                    Zhujiao_hopeng.Zhujiao_zuida_HP = (Zhujiao_hopeng.Zhujiao_zuida_HP + Random.Range(3, 20));
+                    Zhujiao_hopeng.Zhujiao_zuida_HP = Zhujiao_hopeng.Zhujiao_zuida_HP + Random.Range(3, 20);
 
                     if (Random.Range(0, 17) == 7)
                     {
@@ -190,7 +190,7 @@ public class Guanka_ui : MonoBehaviour
                 {
                     Instantiate(Resources.Load("Guai_04"));
                     Chuangjian_kg++;
-                    Zhujiao_hopeng.Zhujiao_zuida_HP = (Zhujiao_hopeng.Zhujiao_zuida_HP + Random.Range(3, 20));
+                    Zhujiao_hopeng.Zhujiao_zuida_HP = Zhujiao_hopeng.Zhujiao_zuida_HP + Random.Range(3, 20);
 
                     if (Random.Range(0, 17) == 7)
                     {

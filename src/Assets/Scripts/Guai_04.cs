@@ -355,9 +355,9 @@ public class Guai_04 : MonoBehaviour
             }
             if (guai04_HP <= 0)
             {
-                guai04_HP = (0);
+                guai04_HP = 0;
             }
-            if ((GameObject.Find("Zhujiao_gojikuan(Clone)")))
+            if (GameObject.Find("Zhujiao_gojikuan(Clone)"))
             {
                 Destroy(GameObject.Find("Zhujiao_gojikuan(Clone)"));
             }
