@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 
 public class jiance_ann_UI : MonoBehaviour {
 	string Caozho_kg = "true";       
-	KeyCode currentKey = 0;
+	KeyCode currentKey = KeyCode.None;
 	int Daojishi = 270;
 	public static bool k = false;
 	public static int Zhoti_shijian = 300;

@@ -230,7 +230,7 @@ public class Guai_03 : MonoBehaviour
                 Xingwe_biangliang = UnityEngine.Random.Range(40, 90);
             }
         }
-        if (guai03_HP>210)//震荡误差
+        if (guai03_HP>guai03_zuida_HP)//震荡误差
         {
             guai03_HP = guai03_zuida_HP;
         }
