@@ -6,12 +6,12 @@ public class jiance_ann_UI : MonoBehaviour {
 	string Caozho_kg = "true";       
 	KeyCode currentKey = KeyCode.None;
 	int Daojishi = 270;
-	public static bool k = false;
+	public static bool Anjian_kg = false;
 	public static int Zhoti_shijian = 300;
-	bool g = false;
-	bool g_b = false;
-	float zz;
-	float i = 1f;
+	bool Jianxian = false;
+	bool Jianxian_b = false;
+	float Toming_b;
+	float Toming = 1f;
 	
 	void Start () {
 		currentKey = KeyCode.Space;
@@ -32,29 +32,29 @@ public class jiance_ann_UI : MonoBehaviour {
 	}
 	void Update () {
 		
-		if(gameObject.name == "UI_suijiWZ" && k == true)
+		if(gameObject.name == "UI_suijiWZ" && Anjian_kg == true)
 		{
 			if(Zhoti_shijian >= 1)
 			{
 			Zhoti_shijian--;
 			}
-			if(g_b == false && zz >= 0)
+			if(Jianxian_b == false && Toming_b >= 0)
 			{
-				zz -= 0.01f;
-				gameObject.GetComponent<SpriteRenderer>().color = new Color(255,255,255,zz);
-				if(zz < 0)
+				Toming_b -= 0.01f;
+				gameObject.GetComponent<SpriteRenderer>().color = new Color(255,255,255,Toming_b);
+				if(Toming_b < 0)
 				{
-					g_b = true;
+					Jianxian_b = true;
 					transform.position = new Vector3(Random.Range(-7,7),Random.Range(-4,4),0);
 				}
 			}
-			if(g_b == true && zz <= 1&& Zhoti_shijian <= 0)
+			if(Jianxian_b == true && Toming_b <= 1&& Zhoti_shijian <= 0)
 			{
-				zz += 0.01f;
-				gameObject.GetComponent<SpriteRenderer>().color = new Color(255,255,255,zz);
-				if(zz > 1)
+				Toming_b += 0.01f;
+				gameObject.GetComponent<SpriteRenderer>().color = new Color(255,255,255,Toming_b);
+				if(Toming_b > 1)
 				{
-					g_b = false;
+					Jianxian_b = false;
 				}	
 			}
 		}
@@ -74,28 +74,28 @@ public class jiance_ann_UI : MonoBehaviour {
 		if(gameObject.name == "Tishi_UI")
 		{
 			
-				if(g == false && i >= 0&& k == false)
+				if(Jianxian == false && Toming >= 0&& Anjian_kg == false)
 			{
-				i -= 0.01f;
-				gameObject.GetComponent<SpriteRenderer>().color = new Color(255,255,255,i);
-				if(i < 0)
+				Toming -= 0.01f;
+				gameObject.GetComponent<SpriteRenderer>().color = new Color(255,255,255,Toming);
+				if(Toming < 0)
 				{
-					g = true;
+					Jianxian = true;
 				}
 				
 			}
-			if(g == true && i <= 1 && k == false)
+			if(Jianxian == true && Toming <= 1 && Anjian_kg == false)
 			{
-				i += 0.01f;
-				gameObject.GetComponent<SpriteRenderer>().color = new Color(255,255,255,i);
-				if(i > 1)
+				Toming += 0.01f;
+				gameObject.GetComponent<SpriteRenderer>().color = new Color(255,255,255,Toming);
+				if(Toming > 1)
 				{
-					g = false;
+					Jianxian = false;
 				}	
 			}
 
 
-			if(k == true)
+			if(Anjian_kg == true)
 			{gameObject.GetComponent<SpriteRenderer>().color = new Color(255,255,255,0);}
 			
 		}	
@@ -160,7 +160,7 @@ public class jiance_ann_UI : MonoBehaviour {
 	void OnGUI()
      {
 			if (Input.anyKeyDown && gameObject.name == "Tishi_UI" )
-         {k = true;
+         {Anjian_kg = true;
          Event e = Event.current;
          currentKey = e.keyCode; //this should handle all keycodes in the expected InputManager way
 
