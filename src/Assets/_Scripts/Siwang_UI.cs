@@ -5,8 +5,8 @@ using UnityEngine.UI;
 public class Siwang_UI : MonoBehaviour
 {
     public static int ZJ_siwang = 0;
-    float a = 800;
-    float b = 0;
+    float Bejing_y = 800;
+    float Yuhua_toming = 0;
     private Image myImage;
 
     public GameObject Zhujiao_wuzhi;
@@ -122,35 +122,35 @@ public class Siwang_UI : MonoBehaviour
 
         if (gameObject.name == "duihua_bejing")
         {   
-            if (a > 0 && !jinbi_fuhuo && Zhujiao_hopeng.zhujiao_HP <= 0)
+            if (Bejing_y > 0 && !jinbi_fuhuo && Zhujiao_hopeng.zhujiao_HP <= 0)
             {
-                a = a - 20;
+                Bejing_y = Bejing_y - 20;
             }
             if (jinbi_fuhuo)
             {
-                a = 800;
+                Bejing_y = 800;
                 
             }
 
-            GetComponent<RectTransform>().anchoredPosition3D = new Vector3(0,a,0);
+            GetComponent<RectTransform>().anchoredPosition3D = new Vector3(0,Bejing_y,0);
         }
 
         if (gameObject.name == "yuhua_BJ")
         {
-            if (b < 254 && !jinbi_fuhuo && Zhujiao_hopeng.zhujiao_HP <= 0)
+            if (Yuhua_toming < 254 && !jinbi_fuhuo && Zhujiao_hopeng.zhujiao_HP <= 0)
             {
-                b = b + 0.01f;
+                Yuhua_toming = Yuhua_toming + 0.01f;
             }
-            if (b > 0 && jinbi_fuhuo)
+            if (Yuhua_toming > 0 && jinbi_fuhuo)
             {
-                b = 0;
+                Yuhua_toming = 0;
             }
-            else if (b <= 0 && jinbi_fuhuo)//下一帧再清除复活标记，幕布(duihua_bejing)无论先后都能看到它
+            else if (Yuhua_toming <= 0 && jinbi_fuhuo)//下一帧再清除复活标记，幕布(duihua_bejing)无论先后都能看到它
             {
                 jinbi_fuhuo = false;
             }
             
-            GetComponent<SpriteRenderer>().color = new Color (b, b, b, b);
+            GetComponent<SpriteRenderer>().color = new Color (Yuhua_toming, Yuhua_toming, Yuhua_toming, Yuhua_toming);
         }
     }
 }
