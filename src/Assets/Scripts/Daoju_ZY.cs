@@ -5,7 +5,7 @@ public class Daoju_ZY : MonoBehaviour
 {
     bool pingtai_PZ = false;
     private Rigidbody2D m_Rigidbody2D;
-    int i = 70;
+    int Daojishi = 70;
     public static int Shuliang;
     public static string Shuliang_txt;
     public static int Shuliang_lan;
@@ -155,10 +155,10 @@ public class Daoju_ZY : MonoBehaviour
 
             }
 
-            if (i >= 0 && pingtai_PZ == true)
+            if (Daojishi >= 0 && pingtai_PZ == true)
             {
-                i--;
-                if (i <= 0)
+                Daojishi--;
+                if (Daojishi <= 0)
                 {
                     Destroy(gameObject);
                 }
@@ -172,10 +172,10 @@ public class Daoju_ZY : MonoBehaviour
 
             }
 
-            if (i >= 0 && pingtai_PZ == true)
+            if (Daojishi >= 0 && pingtai_PZ == true)
             {
-                i--;
-                if (i <= 0)
+                Daojishi--;
+                if (Daojishi <= 0)
                 {
                     Destroy(gameObject);
                 }
@@ -190,10 +190,10 @@ public class Daoju_ZY : MonoBehaviour
 
             }
 
-            if (i >= 0 && pingtai_PZ == true)
+            if (Daojishi >= 0 && pingtai_PZ == true)
             {
-                i--;
-                if (i <= 0)
+                Daojishi--;
+                if (Daojishi <= 0)
                 {
                     Destroy(gameObject);
                 }
@@ -207,10 +207,10 @@ public class Daoju_ZY : MonoBehaviour
 
             }
 
-            if (i >= 0 && pingtai_PZ == true)
+            if (Daojishi >= 0 && pingtai_PZ == true)
             {
-                i--;
-                if (i <= 0)
+                Daojishi--;
+                if (Daojishi <= 0)
                 {
                     Destroy(gameObject);
                 }
@@ -225,10 +225,10 @@ public class Daoju_ZY : MonoBehaviour
 
             }
 
-            if (i >= 0 && pingtai_PZ == true)
+            if (Daojishi >= 0 && pingtai_PZ == true)
             {
-                i--;
-                if (i <= 0)
+                Daojishi--;
+                if (Daojishi <= 0)
                 {
                     Destroy(gameObject);
                 }
@@ -242,10 +242,10 @@ public class Daoju_ZY : MonoBehaviour
 
             }
 
-            if (i >= 0 && pingtai_PZ == true)
+            if (Daojishi >= 0 && pingtai_PZ == true)
             {
-                i--;
-                if (i <= 0)
+                Daojishi--;
+                if (Daojishi <= 0)
                 {
                     Destroy(gameObject);
                 }

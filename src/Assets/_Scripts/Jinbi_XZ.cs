@@ -62,7 +62,7 @@ public class Jinbi_XZ: MonoBehaviour
 
     }
 
-    int i = 70;
+    int Daojishi = 70;
     void Update(){
 
         if (transform.position.y <= -3f && !pingtai_PZ)
@@ -70,10 +70,10 @@ public class Jinbi_XZ: MonoBehaviour
             transform.position = new Vector3(transform.position.x, -2.55f, transform.position.z);
         }
 
-        if (i >= 0 && pingtai_PZ)
+        if (Daojishi >= 0 && pingtai_PZ)
         {
-            i--;
-            if (i <= 0)
+            Daojishi--;
+            if (Daojishi <= 0)
             {
                 Destroy(gameObject);
 
