@@ -30,7 +30,7 @@ public class Zhujiao_kz : MonoBehaviour
     bool goji_kaiguan = true;
     GameObject ZJ_sxj;
     int JSZ = 0;
-    public static bool Taioyue_kg = false;
+    public static bool Tiaoyue_kg = false;
     private float Toming_a = 0;
     public static float Zholi_Y;
     bool JN_shilihua_kg = false;//本次施放的技能物还未生成
@@ -429,10 +429,10 @@ public class Zhujiao_kz : MonoBehaviour
                         grounded = false;
                     }
 
-                    if (Taioyue_kg == true && m_Rigidbody2D.velocity.y == 0)
+                    if (Tiaoyue_kg == true && m_Rigidbody2D.velocity.y == 0)
                     {
                         m_Rigidbody2D.AddForce(new Vector2(0, m_JumpSpeed));
-                        Taioyue_kg = false;
+                        Tiaoyue_kg = false;
                     }
 
 
