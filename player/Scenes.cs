@@ -3,6 +3,7 @@
 // with the components they get and the public fields they use. There is no art: sprites stay blank.
 // The ground's top is at y -3; the hero stands on it at y -2.2, the monsters at y -2.55.
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -268,7 +269,7 @@ public static class Scenes
     {
         foreach ((string state, float length, (float, string)[] events) in clips)
         {
-            animator.clips[state] = new AnimationClip { length = length, events = new System.Collections.Generic.List<(float, string)>(events) };
+            animator.clips[state] = new AnimationClip { length = length, events = new List<(float, string)>(events) };
         }
     }
 
